@@ -27,17 +27,17 @@ namespace Apex
 
         private sealed class MethodInfoStoreGeneric_As_Public_Static_T_Component_Boolean_Boolean_0<T>
         {
-            internal static IntPtr Pointer;
+            internal static IntPtr Pointer = SharedExtensions.MakeGenericMethod<T>(NativeMethodInfoPtr_As_Public_Static_T_Component_Boolean_Boolean_0);
         }
 
         private sealed class MethodInfoStoreGeneric_As_Public_Static_T_GameObject_Boolean_Boolean_0<T>
         {
-            internal static IntPtr Pointer;
+            internal static IntPtr Pointer = SharedExtensions.MakeGenericMethod<T>(NativeMethodInfoPtr_As_Public_Static_T_GameObject_Boolean_Boolean_0);
         }
 
         private sealed class MethodInfoStoreGeneric_AddIfMissing_Public_Static_Boolean_GameObject_Boolean_byref_T_0<T>
         {
-            internal static IntPtr Pointer;
+            internal static IntPtr Pointer = SharedExtensions.MakeGenericMethod<T>(NativeMethodInfoPtr_AddIfMissing_Public_Static_Boolean_GameObject_Boolean_byref_T_0);
         }
 
         /// <summary>
@@ -46,7 +46,19 @@ namespace Apex
         /// </summary>
         private sealed class MethodInfoStoreGeneric_AddIfMissing_Public_Static_Boolean_GameObject_0<T>
         {
-            internal static IntPtr Pointer;
+            internal static IntPtr Pointer = SharedExtensions.MakeGenericMethod<T>(NativeMethodInfoPtr_AddIfMissing_Public_Static_Boolean_GameObject_0);
+        }
+
+        static SharedUnityExtensions()
+        {
+            IntPtr classPtr = IL2CPP.GetIl2CppClass("ApexShared.dll", "Apex", "SharedUnityExtensions");
+            // Class init sets _xzPlane before its first read.
+            IL2CPP.il2cpp_runtime_class_init(classPtr);
+            NativeFieldInfoPtr__xzPlane = IL2CPP.GetIl2CppField(classPtr, "_xzPlane");
+            NativeMethodInfoPtr_As_Public_Static_T_Component_Boolean_Boolean_0 = IL2CPP.GetIl2CppMethodByToken(classPtr, 100663323);
+            NativeMethodInfoPtr_As_Public_Static_T_GameObject_Boolean_Boolean_0 = IL2CPP.GetIl2CppMethodByToken(classPtr, 100663324);
+            NativeMethodInfoPtr_AddIfMissing_Public_Static_Boolean_GameObject_Boolean_byref_T_0 = IL2CPP.GetIl2CppMethodByToken(classPtr, 100663325);
+            NativeMethodInfoPtr_AddIfMissing_Public_Static_Boolean_GameObject_0 = IL2CPP.GetIl2CppMethodByToken(classPtr, 100663326);
         }
 
         public unsafe static bool AddIfMissing<T>(this GameObject target) where T : Component

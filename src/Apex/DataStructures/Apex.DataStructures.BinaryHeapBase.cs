@@ -121,9 +121,9 @@ namespace Apex.DataStructures
             IntPtr* intPtr2 = default;
             intPtr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Peek_Public_T_0, intPtr, (void**)intPtr2, out var obj);
             Il2CppException.RaiseExceptionIfNecessary(obj);
-            // With isFieldPointer set, the returned pointer is read as the location of the value
-            // rather than as a boxed object, which covers both reference and value types for T.
-            return IL2CPP.PointerToValueGeneric<T>(intPtr, returnNewValueType: false, isFieldPointer: true);
+            // The invoke result is a returned object, so a value-type T arrives boxed and is
+            // unboxed; a reference-type T is the object itself.
+            return IL2CPP.PointerToValueGeneric<T>(intPtr, false, true);
         }
 
         /// <summary>
@@ -149,7 +149,7 @@ namespace Apex.DataStructures
             IntPtr* intPtr2 = default;
             intPtr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_RemoveInternal_Protected_T_0, intPtr, (void**)intPtr2, out var obj);
             Il2CppException.RaiseExceptionIfNecessary(obj);
-            return IL2CPP.PointerToValueGeneric<T>(intPtr, returnNewValueType: false, isFieldPointer: true);
+            return IL2CPP.PointerToValueGeneric<T>(intPtr, false, true);
         }
 
         static BinaryHeapBase()
