@@ -18,6 +18,11 @@ public static unsafe class Program
 {
     public static void Main(string[] args)
     {
+        if (args.Length < 2)
+        {
+            Console.WriteLine("Usage: dotnet run --project example -- PascalCaseWord numbers...");
+            return;
+        }
         string word = args[0];
         int[] numbers = args.Skip(1).Select(int.Parse).ToArray();
         string Join<T>(IEnumerable<T> items) => string.Join(" ", items);
@@ -120,7 +125,7 @@ public static unsafe class Program
         var relevant = ApexReflection.GetRelevantTypes().GetEnumerator();
         while (relevant.MoveNext())
             types.Add(relevant.Current);
-        Console.WriteLine($"GetRelevantTypes: {Join(types.GroupBy(t => t.Assembly.ToString()).Select(g => $"{g.Key} {g.Count()} types"))}, " +
+        Console.WriteLine($"GetRelevantTypes: {string.Join(", ", types.GroupBy(t => t.Assembly.ToString()).Select(g => $"{g.Key} {g.Count()} types"))}, " +
             $"<>9__0_0 to <>9__0_2 cached {ApexReflection.__c.__9__0_0 != null && ApexReflection.__c.__9__0_1 != null && ApexReflection.__c.__9__0_2 != null}");
         var mscorlib = Il2CppSystem.Type.internal_from_handle(IL2CPP.il2cpp_class_get_type(Il2CppClassPointerStore<int>.NativeClassPtr)).Assembly;
         var lambdas = ApexReflection.__c.__9;

@@ -69,12 +69,12 @@ internal static unsafe class ApexShared
             {
                 foreach (IntPtr item in Enumerate(a[0]))
                     CallVirtual(a[1], "Invoke", ToArg(m.Arguments[0], item));
-            }, arity: 1)
+            })
             .VoidMethod(100663318, "AddRange", (m, self, a) =>
             {
                 foreach (IntPtr item in Enumerate(a[1]))
                     CallVirtual(a[0], "Add", ToArg(m.Arguments[0], item));
-            }, arity: 1)
+            })
             .Method(100663322, "ExpandFromPascal", (m, self, a) => NewString(Regex.Replace(ReadString(a[0]), @"(?<=\p{Ll})(?=\p{Lu})", " ")));
         NativeClass unity = Class(Dll, "Apex", "SharedUnityExtensions", Mscorlib.Object).Static("_xzPlane", Plane)
             .Method(100663326, "AddIfMissing", (m, self, a) =>
@@ -83,7 +83,7 @@ internal static unsafe class ApexShared
                     return Box(false);
                 AddComponent(a[0], m.Arguments[0]);
                 return Box(true);
-            }, arity: 1);
+            });
         // The XZ plane: normal (0, 1, 0), distance 0.
         unity.Initialiser = k => ((float*)FieldOf(k, "_xzPlane").Address(IntPtr.Zero))[1] = 1f;
 
@@ -143,7 +143,7 @@ internal static unsafe class ApexShared
             return result;
         });
         Class(Dll, "Apex.Utilities", "ComponentHelper", Mscorlib.Object).Method(100663370, "FindFirstComponentInScene",
-            (m, self, a) => Scene.Select(gameObject => GetComponent(gameObject, m.Arguments[0])).FirstOrDefault(c => c != IntPtr.Zero), arity: 1);
+            (m, self, a) => Scene.Select(gameObject => GetComponent(gameObject, m.Arguments[0])).FirstOrDefault(c => c != IntPtr.Zero));
         Class(Dll, "Apex.Utilities", "Empty`1", Mscorlib.Object, arity: 1).Static("array", Mscorlib.Object)
             .Initialiser = k => S<IntPtr>(k, "array") = NewArray(k.Arguments[0], 0);
 

@@ -57,8 +57,7 @@ internal sealed unsafe class NativeMethod : Handled
     public int Token;
     public NativeClass Owner;
     public Body Body;
-    /// <summary>Generic parameters of the method itself, and the arguments of a closed one.</summary>
-    public int Arity;
+    /// <summary>The arguments of a closed generic method.</summary>
     public NativeClass[] Arguments = Array.Empty<NativeClass>();
     readonly Dictionary<string, NativeMethod> closed = new();
 
@@ -67,7 +66,7 @@ internal sealed unsafe class NativeMethod : Handled
 
     public NativeMethod Close(NativeClass[] arguments)
     {
-        string key = string.Join(",", arguments.Select(a => a.Handle));
+        string key = NativeClass.Key(arguments);
         if (!closed.TryGetValue(key, out NativeMethod method))
             closed[key] = method = new NativeMethod { Name = Name, Token = Token, Owner = Owner, Body = Body, Arguments = arguments };
         return method;
@@ -116,17 +115,17 @@ internal sealed unsafe class NativeClass : Handled
         return this;
     }
 
-    public NativeClass Method(int token, string name, Body body, int arity = 0)
+    public NativeClass Method(int token, string name, Body body)
     {
-        Methods.Add(new NativeMethod { Name = name, Token = token, Owner = this, Body = body, Arity = arity });
+        Methods.Add(new NativeMethod { Name = name, Token = token, Owner = this, Body = body });
         return this;
     }
 
-    public NativeClass VoidMethod(int token, string name, VoidBody body, int arity = 0) => Method(token, name, (m, self, a) =>
+    public NativeClass VoidMethod(int token, string name, VoidBody body) => Method(token, name, (m, self, a) =>
     {
         body(m, self, a);
         return IntPtr.Zero;
-    }, arity);
+    });
 
     public bool Is(NativeClass other) => this == other || Parent != null && Parent.Is(other);
 
@@ -156,6 +155,9 @@ internal sealed unsafe class NativeClass : Handled
         (Arguments.Length > 0 ? "[" + string.Join(",", Arguments.Select(a => a.FullName)) + "]" : "");
 
     public override string ToString() => FullName;
+
+    /// <summary>What tells one closed generic from another: its arguments.</summary>
+    public static string Key(NativeClass[] arguments) => string.Join(",", arguments.Select(a => a.Handle));
 }
 
 internal static unsafe class Host
@@ -200,7 +202,7 @@ internal static unsafe class Host
     /// <summary>One closed class per argument list, with its own statics.</summary>
     public static NativeClass Close(NativeClass definition, params NativeClass[] arguments)
     {
-        string key = string.Join(",", arguments.Select(a => a.Handle));
+        string key = NativeClass.Key(arguments);
         if (definition.Closed.TryGetValue(key, out NativeClass k))
             return k;
         definition.Closed[key] = k = new NativeClass
@@ -213,7 +215,7 @@ internal static unsafe class Host
         foreach (NativeField f in definition.Fields)
             k.Fields.Add(new NativeField { Name = f.Name, Owner = k, Spec = f.Spec, IsStatic = f.IsStatic });
         foreach (NativeMethod m in definition.Methods)
-            k.Methods.Add(new NativeMethod { Name = m.Name, Token = m.Token, Owner = k, Body = m.Body, Arity = m.Arity });
+            k.Methods.Add(new NativeMethod { Name = m.Name, Token = m.Token, Owner = k, Body = m.Body });
         return k;
     }
 
