@@ -11,7 +11,7 @@ internal static unsafe class Mscorlib
     const string Dll = "mscorlib.dll";
 
     public static NativeClass Object, Boolean, Int32, Pointer, String, Exception, Attribute, Type, Assembly, MethodInfo;
-    public static NativeClass Action, Func2, Func3, IEnumerable, List, Comparer;
+    public static NativeClass Func2, Func3, IEnumerable, List;
 
     /// <summary>The managed value of a boxed number or bool, or of a string; null for other objects.</summary>
     public static object Value(IntPtr obj)
@@ -114,7 +114,7 @@ internal static unsafe class Mscorlib
         // A delegate calls its method on its target with the arguments it is given.
         NativeClass multicast = Class(Dll, "System", "MulticastDelegate", Object).Field("m_target", Object).Field("method", Pointer)
             .Method(0, "Invoke", (m, self, a) => Handled.From<NativeMethod>(F<IntPtr>(self, "method")).Invoke(F<IntPtr>(self, "m_target"), a));
-        Action = Class(Dll, "System", "Action`1", multicast, arity: 1);
+        Class(Dll, "System", "Action`1", multicast, arity: 1);
         Func2 = Class(Dll, "System", "Func`2", multicast, arity: 2);
         Func3 = Class(Dll, "System", "Func`3", multicast, arity: 3);
         IEnumerable = Class(Dll, "System.Collections.Generic", "IEnumerable`1", null, arity: 1);
@@ -149,7 +149,7 @@ internal static unsafe class Mscorlib
             return enumerator;
         });
 
-        Comparer = Class(Dll, "System.Collections.Generic", "Comparer`1", Object, arity: 1).Static("_default", Object)
+        Class(Dll, "System.Collections.Generic", "Comparer`1", Object, arity: 1).Static("_default", Object)
             .Method(0, "get_Default", (m, self, a) =>
             {
                 ref IntPtr comparer = ref S<IntPtr>(m.Owner, "_default");

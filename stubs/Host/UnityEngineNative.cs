@@ -12,7 +12,7 @@ internal static unsafe class UnityEngineNative
 {
     const string Dll = "UnityEngine.CoreModule.dll";
 
-    public static NativeClass Object, Component, MonoBehaviour, GameObject, Plane;
+    public static NativeClass Object, Component, MonoBehaviour, Plane;
 
     /// <summary>The scene's GameObjects, in the order they were made.</summary>
     public static readonly List<IntPtr> Scene = new();
@@ -44,7 +44,7 @@ internal static unsafe class UnityEngineNative
         Object = Class(Dll, "UnityEngine", "Object", Mscorlib.Object).Field("m_InstanceID", Mscorlib.Int32).Method(0, ".ctor", Construct);
         Component = Class(Dll, "UnityEngine", "Component", Object).Field("m_GameObject", Object);
         MonoBehaviour = Class(Dll, "UnityEngine", "MonoBehaviour", Component);
-        GameObject = Class(Dll, "UnityEngine", "GameObject", Object).Field("m_Components", Mscorlib.Object)
+        Class(Dll, "UnityEngine", "GameObject", Object).Field("m_Components", Mscorlib.Object)
             .Method(0, ".ctor", (m, self, a) =>
             {
                 Construct(m, self, a);
