@@ -21,12 +21,11 @@ public sealed class __f__AnonymousType0<T0, T1> : Il2CppSystem.Object
 		get
 		{
 			IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-			IntPtr intPtr;
-			IntPtr intPtr2;
-			IntPtr value = IL2CPP.il2cpp_runtime_invoke(__f__AnonymousType0<T0, T1>.NativeMethodInfoPtr_get_t_Public_get_T1_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out intPtr2);
+			IntPtr exception;
+			IntPtr value = IL2CPP.il2cpp_runtime_invoke(__f__AnonymousType0<T0, T1>.NativeMethodInfoPtr_get_t_Public_get_T1_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out exception);
 			// Must run before the result is used, because if the native call threw, the returned
 			// pointer holds no value.
-			Il2CppException.RaiseExceptionIfNecessary(intPtr2);
+			Il2CppException.RaiseExceptionIfNecessary(exception);
 			// The invoke result is a returned object, so value types arrive boxed. The field
 			// readers below pass an address inside the object and use the opposite flags.
 			return IL2CPP.PointerToValueGeneric<T1>(value, false, true);
@@ -36,35 +35,32 @@ public sealed class __f__AnonymousType0<T0, T1> : Il2CppSystem.Object
 	public override unsafe bool Equals(Il2CppSystem.Object value)
 	{
 		IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-		IntPtr intPtr;
+		IntPtr exception;
 		// runtime_invoke takes its arguments as an array of pointers, so the single argument sits
 		// in this one stack slot.
 		IntPtr* ptr = stackalloc IntPtr[1];
 		*ptr = IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)value);
-		IntPtr intPtr2;
-		IntPtr value2 = IL2CPP.il2cpp_runtime_invoke(__f__AnonymousType0<T0, T1>.NativeMethodInfoPtr_Equals_Public_Virtual_Boolean_Object_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)ptr, out intPtr);
-		Il2CppException.RaiseExceptionIfNecessary(intPtr);
+		IntPtr result = IL2CPP.il2cpp_runtime_invoke(__f__AnonymousType0<T0, T1>.NativeMethodInfoPtr_Equals_Public_Virtual_Boolean_Object_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)ptr, out exception);
+		Il2CppException.RaiseExceptionIfNecessary(exception);
 		// Equals comes back as a boxed bool, and unboxing gives a pointer to the payload.
-		return *(bool*)(void*)IL2CPP.il2cpp_object_unbox(value2);
+		return *(bool*)(void*)IL2CPP.il2cpp_object_unbox(result);
 	}
 
 	public override unsafe int GetHashCode()
 	{
 		IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-		IntPtr intPtr;
-		IntPtr intPtr2;
-		IntPtr value = IL2CPP.il2cpp_runtime_invoke(__f__AnonymousType0<T0, T1>.NativeMethodInfoPtr_GetHashCode_Public_Virtual_Int32_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out intPtr2);
-		Il2CppException.RaiseExceptionIfNecessary(intPtr2);
+		IntPtr exception;
+		IntPtr value = IL2CPP.il2cpp_runtime_invoke(__f__AnonymousType0<T0, T1>.NativeMethodInfoPtr_GetHashCode_Public_Virtual_Int32_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out exception);
+		Il2CppException.RaiseExceptionIfNecessary(exception);
 		return *(int*)(void*)IL2CPP.il2cpp_object_unbox(value);
 	}
 
 	public override unsafe string ToString()
 	{
 		IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-		IntPtr intPtr;
-		IntPtr intPtr2;
-		IntPtr value = IL2CPP.il2cpp_runtime_invoke(__f__AnonymousType0<T0, T1>.NativeMethodInfoPtr_ToString_Public_Virtual_String_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out intPtr2);
-		Il2CppException.RaiseExceptionIfNecessary(intPtr2);
+		IntPtr exception;
+		IntPtr value = IL2CPP.il2cpp_runtime_invoke(__f__AnonymousType0<T0, T1>.NativeMethodInfoPtr_ToString_Public_Virtual_String_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out exception);
+		Il2CppException.RaiseExceptionIfNecessary(exception);
 		return IL2CPP.Il2CppStringToManaged(value);
 	}
 

@@ -21,12 +21,11 @@ public sealed class __f__AnonymousType1<T0, T1> : Il2CppSystem.Object
 		get
 		{
 			IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-			IntPtr intPtr;
-			IntPtr intPtr2;
-			IntPtr value = IL2CPP.il2cpp_runtime_invoke(__f__AnonymousType1<T0, T1>.NativeMethodInfoPtr_get_p_Public_get_T1_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out intPtr2);
+			IntPtr exception;
+			IntPtr value = IL2CPP.il2cpp_runtime_invoke(__f__AnonymousType1<T0, T1>.NativeMethodInfoPtr_get_p_Public_get_T1_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out exception);
 			// The exception check comes before the result is read, because after a native throw
 			// the returned pointer carries no value.
-			Il2CppException.RaiseExceptionIfNecessary(intPtr2);
+			Il2CppException.RaiseExceptionIfNecessary(exception);
 			// Flags (false, true): the pointer is a returned object in which value types are
 			// boxed. The field readers pass an interior address with (true, false).
 			return IL2CPP.PointerToValueGeneric<T1>(value, false, true);
@@ -36,24 +35,22 @@ public sealed class __f__AnonymousType1<T0, T1> : Il2CppSystem.Object
 	public override unsafe bool Equals(Il2CppSystem.Object value)
 	{
 		IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-		IntPtr intPtr;
+		IntPtr exception;
 		// Argument array with one slot for runtime_invoke, which expects a pointer to pointers.
 		IntPtr* ptr = stackalloc IntPtr[1];
 		*ptr = IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)value);
-		IntPtr intPtr2;
-		IntPtr value2 = IL2CPP.il2cpp_runtime_invoke(__f__AnonymousType1<T0, T1>.NativeMethodInfoPtr_Equals_Public_Virtual_Boolean_Object_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)ptr, out intPtr);
-		Il2CppException.RaiseExceptionIfNecessary(intPtr);
+		IntPtr result = IL2CPP.il2cpp_runtime_invoke(__f__AnonymousType1<T0, T1>.NativeMethodInfoPtr_Equals_Public_Virtual_Boolean_Object_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)ptr, out exception);
+		Il2CppException.RaiseExceptionIfNecessary(exception);
 		// Reads the bool in place from the unboxed payload.
-		return *(bool*)(void*)IL2CPP.il2cpp_object_unbox(value2);
+		return *(bool*)(void*)IL2CPP.il2cpp_object_unbox(result);
 	}
 
 	public override unsafe int GetHashCode()
 	{
 		IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-		IntPtr intPtr;
-		IntPtr intPtr2;
-		IntPtr value = IL2CPP.il2cpp_runtime_invoke(__f__AnonymousType1<T0, T1>.NativeMethodInfoPtr_GetHashCode_Public_Virtual_Int32_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out intPtr2);
-		Il2CppException.RaiseExceptionIfNecessary(intPtr2);
+		IntPtr exception;
+		IntPtr value = IL2CPP.il2cpp_runtime_invoke(__f__AnonymousType1<T0, T1>.NativeMethodInfoPtr_GetHashCode_Public_Virtual_Int32_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out exception);
+		Il2CppException.RaiseExceptionIfNecessary(exception);
 		// The hash arrives boxed, and the int is read from its payload.
 		return *(int*)(void*)IL2CPP.il2cpp_object_unbox(value);
 	}
@@ -61,10 +58,9 @@ public sealed class __f__AnonymousType1<T0, T1> : Il2CppSystem.Object
 	public override unsafe string ToString()
 	{
 		IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-		IntPtr intPtr;
-		IntPtr intPtr2;
-		IntPtr value = IL2CPP.il2cpp_runtime_invoke(__f__AnonymousType1<T0, T1>.NativeMethodInfoPtr_ToString_Public_Virtual_String_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out intPtr2);
-		Il2CppException.RaiseExceptionIfNecessary(intPtr2);
+		IntPtr exception;
+		IntPtr value = IL2CPP.il2cpp_runtime_invoke(__f__AnonymousType1<T0, T1>.NativeMethodInfoPtr_ToString_Public_Virtual_String_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out exception);
+		Il2CppException.RaiseExceptionIfNecessary(exception);
 		return IL2CPP.Il2CppStringToManaged(value);
 	}
 

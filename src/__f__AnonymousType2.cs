@@ -22,12 +22,11 @@ public sealed class __f__AnonymousType2<T0, T1> : Il2CppSystem.Object
 		get
 		{
 			IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-			IntPtr intPtr;
-			IntPtr intPtr2;
-			IntPtr value = IL2CPP.il2cpp_runtime_invoke(__f__AnonymousType2<T0, T1>.NativeMethodInfoPtr_get_f_Public_get_T1_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out intPtr2);
+			IntPtr exception;
+			IntPtr value = IL2CPP.il2cpp_runtime_invoke(__f__AnonymousType2<T0, T1>.NativeMethodInfoPtr_get_f_Public_get_T1_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out exception);
 			// Throws the native exception as a managed one. Nothing may read the result before
 			// this.
-			Il2CppException.RaiseExceptionIfNecessary(intPtr2);
+			Il2CppException.RaiseExceptionIfNecessary(exception);
 			// A returned object, so a value-type T1 is boxed. The field readers pass an interior
 			// address and use the reversed flags.
 			return IL2CPP.PointerToValueGeneric<T1>(value, false, true);
@@ -37,35 +36,32 @@ public sealed class __f__AnonymousType2<T0, T1> : Il2CppSystem.Object
 	public override unsafe bool Equals(Il2CppSystem.Object value)
 	{
 		IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-		IntPtr intPtr;
+		IntPtr exception;
 		// A single stack slot holds the one argument, because runtime_invoke takes an array of
 		// argument pointers.
 		IntPtr* ptr = stackalloc IntPtr[1];
 		*ptr = IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)value);
-		IntPtr intPtr2;
-		IntPtr value2 = IL2CPP.il2cpp_runtime_invoke(__f__AnonymousType2<T0, T1>.NativeMethodInfoPtr_Equals_Public_Virtual_Boolean_Object_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)ptr, out intPtr);
-		Il2CppException.RaiseExceptionIfNecessary(intPtr);
+		IntPtr result = IL2CPP.il2cpp_runtime_invoke(__f__AnonymousType2<T0, T1>.NativeMethodInfoPtr_Equals_Public_Virtual_Boolean_Object_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)ptr, out exception);
+		Il2CppException.RaiseExceptionIfNecessary(exception);
 		// The native result is a boxed bool, read from the unboxed payload.
-		return *(bool*)(void*)IL2CPP.il2cpp_object_unbox(value2);
+		return *(bool*)(void*)IL2CPP.il2cpp_object_unbox(result);
 	}
 
 	public override unsafe int GetHashCode()
 	{
 		IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-		IntPtr intPtr;
-		IntPtr intPtr2;
-		IntPtr value = IL2CPP.il2cpp_runtime_invoke(__f__AnonymousType2<T0, T1>.NativeMethodInfoPtr_GetHashCode_Public_Virtual_Int32_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out intPtr2);
-		Il2CppException.RaiseExceptionIfNecessary(intPtr2);
+		IntPtr exception;
+		IntPtr value = IL2CPP.il2cpp_runtime_invoke(__f__AnonymousType2<T0, T1>.NativeMethodInfoPtr_GetHashCode_Public_Virtual_Int32_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out exception);
+		Il2CppException.RaiseExceptionIfNecessary(exception);
 		return *(int*)(void*)IL2CPP.il2cpp_object_unbox(value);
 	}
 
 	public override unsafe string ToString()
 	{
 		IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-		IntPtr intPtr;
-		IntPtr intPtr2;
-		IntPtr value = IL2CPP.il2cpp_runtime_invoke(__f__AnonymousType2<T0, T1>.NativeMethodInfoPtr_ToString_Public_Virtual_String_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out intPtr2);
-		Il2CppException.RaiseExceptionIfNecessary(intPtr2);
+		IntPtr exception;
+		IntPtr value = IL2CPP.il2cpp_runtime_invoke(__f__AnonymousType2<T0, T1>.NativeMethodInfoPtr_ToString_Public_Virtual_String_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out exception);
+		Il2CppException.RaiseExceptionIfNecessary(exception);
 		// Copies the native string into a managed string.
 		return IL2CPP.Il2CppStringToManaged(value);
 	}

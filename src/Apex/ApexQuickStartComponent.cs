@@ -20,10 +20,9 @@ namespace Apex
 		/// </summary>
 		public unsafe ApexQuickStartComponent() : this(IL2CPP.il2cpp_object_new(Il2CppClassPointerStore<ApexQuickStartComponent>.NativeClassPtr))
 		{
-			IntPtr intPtr;
-			IntPtr intPtr2;
-			IL2CPP.il2cpp_runtime_invoke(ApexQuickStartComponent.NativeMethodInfoPtr__ctor_Protected_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out intPtr2);
-			Il2CppException.RaiseExceptionIfNecessary(intPtr2);
+			IntPtr exception;
+			IL2CPP.il2cpp_runtime_invoke(ApexQuickStartComponent.NativeMethodInfoPtr__ctor_Protected_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out exception);
+			Il2CppException.RaiseExceptionIfNecessary(exception);
 		}
 
 		static ApexQuickStartComponent()
