@@ -33,33 +33,27 @@ namespace Apex.DataStructures
 		}
 
 		IEnumerator<T> IEnumerable<T>.GetEnumerator() {
-			SimpleQueue<T> simpleQueue = this;
 			int i = 0;
-			while(i < simpleQueue._used) {
-				yield return simpleQueue._array[(simpleQueue._head + i) & (simpleQueue._array.Length - 1)];
-				int num = i;
-				i = num + 1;
+			while(i < this._used) {
+				yield return this._array[(this._head + i) & (this._array.Length - 1)];
+				i++;
 			}
-			yield break;
 		}
 
 		IEnumerator IEnumerable.GetEnumerator() {
-			SimpleQueue<T> simpleQueue = this;
 			int i = 0;
-			while(i < simpleQueue._used) {
-				yield return simpleQueue._array[(simpleQueue._head + i) & (simpleQueue._array.Length - 1)];
-				int num = i;
-				i = num + 1;
+			while(i < this._used) {
+				yield return this._array[(this._head + i) & (this._array.Length - 1)];
+				i++;
 			}
-			yield break;
 		}
 
 		public void Clear() {
 			T[] array = this._array;
-			int num = this._head;
+			int head = this._head;
 			int used = this._used;
 			for (int i = 0; i < used; i++) {
-				array[(num + i) & (this._array.Length - 1)] = default(T);
+				array[(head + i) & (this._array.Length - 1)] = default(T);
 			}
 			this._head = 0;
 			this._used = 0;
@@ -75,36 +69,29 @@ namespace Apex.DataStructures
 			T result = array[head];
 			// Cleared so the array does not keep removed items reachable.
 			array[head] = default(T);
-			int num = 1;
-			this._head = ((head + num) & array.Length - 1);
-			int num2 = used - num;
-			this._used = num2;
+			this._head = ((head + 1) & array.Length - 1);
+			this._used = used - 1;
 			return result;
 		}
 
 		public void Enqueue(T obj) {
 			T[] array = this._array;
-			int num = this._head;
+			int head = this._head;
 			int used = this._used;
-			int num2 = array.Length;
-			bool flag = used == num2;
-			if (flag) {
-				int num3 = num2 * 2;
-				T[] array2 = new T[num3];
+			int length = array.Length;
+			if (used == length) {
+				T[] grown = new T[length * 2];
 				for (int i = 0; i < used; i++)	{
 					// Unrolls the wrapped items in order, so the oldest lands at index zero and
 					// _head resets.
-					array2[i] = array[(num + i) & (num2 - 1)];
+					grown[i] = array[(head + i) & (length - 1)];
 				}
-				array = (this._array = array2);
-				num = 0;
+				array = (this._array = grown);
+				head = 0;
 				this._head = 0;
 			}
-			array[(num + used) & (array.Length - 1)] = obj;
-			int num4 = used;
-			int num5 = 1;
-			int num6 = num4 + num5;
-			this._used = num6;
+			array[(head + used) & (array.Length - 1)] = obj;
+			this._used = used + 1;
 		}
 
 		public T[] _array;
