@@ -22,14 +22,12 @@ namespace Apex.DataStructures
                 // The field offset is looked up on each access rather than cached. The int is read
                 // and written in place with no synchronisation, so changing _used apart from _heap
                 // can break the heap's count.
-                int result = *(int*)((byte*)(void*)thisPtr + (nint)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__used));
-
-                return result;
+                return *(int*)((byte*)thisPtr + IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__used));
             }
             set
             {
                 IntPtr thisPtr = IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-                *(int*)((byte*)(void*)thisPtr + (nint)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__used)) = value;
+                *(int*)((byte*)thisPtr + IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__used)) = value;
             }
         }
 
@@ -40,9 +38,7 @@ namespace Apex.DataStructures
                 IntPtr thisPtr = IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
                 // The array wrapper is made on every read, so changes to elements act on the live
                 // native array, and assigning a new array means going through the setter.
-                Il2CppArrayBase<T> result = Il2CppArrayBase<T>.WrapNativeGenericArrayPointer(*(IntPtr*)((byte*)(void*)thisPtr + (nint)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__heap)));
-
-                return result;
+                return Il2CppArrayBase<T>.WrapNativeGenericArrayPointer(*(IntPtr*)((byte*)thisPtr + IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__heap)));
             }
             set
             {
@@ -50,7 +46,7 @@ namespace Apex.DataStructures
                 // Reference fields are written through the GC write barrier so the native
                 // collector sees the new reference; a raw pointer store could let the array be
                 // collected while still in use.
-                IL2CPP.il2cpp_gc_wbarrier_set_field(thisPtr, (IntPtr)((byte*)(void*)thisPtr + (nint)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__heap)), IL2CPP.Il2CppObjectBaseToPtr(value));
+                IL2CPP.il2cpp_gc_wbarrier_set_field(thisPtr, (IntPtr)((byte*)thisPtr + IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__heap)), IL2CPP.Il2CppObjectBaseToPtr(value));
             }
         }
 
@@ -59,27 +55,17 @@ namespace Apex.DataStructures
             get
             {
                 IntPtr thisPtr = IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-                IntPtr value = *(IntPtr*)((byte*)(void*)thisPtr + (nint)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__comparer));
-                Il2CppSystem.Collections.Generic.IComparer<T> Comparer;
+                IntPtr value = *(IntPtr*)((byte*)thisPtr + IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__comparer));
                 // A zero field means no comparer is set; wrapping it would produce a wrapper
                 // object around a null native pointer.
-                if (value == IntPtr.Zero)
-                {
-                    Comparer = null;
-                }
-                else
-                {
-                    Comparer = new(value);
-                }
-
-                return Comparer;
+                return value == IntPtr.Zero ? null : new(value);
             }
             set
             {
                 IntPtr thisPtr = IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
                 // The comparer goes through the same write barrier as _heap. A null value stores a
                 // zero pointer, which the getter maps back to null.
-                IL2CPP.il2cpp_gc_wbarrier_set_field(thisPtr, (IntPtr)((byte*)(void*)thisPtr + (nint)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__comparer)), IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)value));
+                IL2CPP.il2cpp_gc_wbarrier_set_field(thisPtr, (IntPtr)((byte*)thisPtr + IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__comparer)), IL2CPP.Il2CppObjectBaseToPtr(value));
             }
         }
 
@@ -87,15 +73,14 @@ namespace Apex.DataStructures
         {
             get
             {
-                IntPtr intPtr = IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-                IntPtr* intPtr2 = default;
+                IntPtr self = IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
                 // The call takes no arguments, so a null argument array is passed. The result
                 // comes back boxed and is unboxed below.
-                intPtr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_get_count_Public_Int32_0, intPtr, (void**)intPtr2, out var obj);
+                IntPtr result = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_get_count_Public_Int32_0, self, null, out var exception);
                 // A managed exception raised on the native side is rethrown here, before the
                 // result pointer is read; otherwise a failed call would unbox a null pointer.
-                Il2CppException.RaiseExceptionIfNecessary(obj);
-                return *(int*)(void*)IL2CPP.il2cpp_object_unbox(intPtr);
+                Il2CppException.RaiseExceptionIfNecessary(exception);
+                return *(int*)IL2CPP.il2cpp_object_unbox(result);
             }
         }
 
@@ -103,11 +88,10 @@ namespace Apex.DataStructures
         {
             get
             {
-                IntPtr intPtr = IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-                IntPtr* intPtr2 = default;
-                intPtr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_get_hasNext_Public_Boolean_0, intPtr, (void**)intPtr2, out var obj);
-                Il2CppException.RaiseExceptionIfNecessary(obj);
-                return *(bool*)(void*)IL2CPP.il2cpp_object_unbox(intPtr);
+                IntPtr self = IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+                IntPtr result = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_get_hasNext_Public_Boolean_0, self, null, out var exception);
+                Il2CppException.RaiseExceptionIfNecessary(exception);
+                return *(bool*)IL2CPP.il2cpp_object_unbox(result);
             }
         }
 
@@ -117,13 +101,12 @@ namespace Apex.DataStructures
         /// </summary>
         unsafe public T Peek()
         {
-            IntPtr intPtr = IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-            IntPtr* intPtr2 = default;
-            intPtr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Peek_Public_T_0, intPtr, (void**)intPtr2, out var obj);
-            Il2CppException.RaiseExceptionIfNecessary(obj);
+            IntPtr self = IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+            IntPtr result = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Peek_Public_T_0, self, null, out var exception);
+            Il2CppException.RaiseExceptionIfNecessary(exception);
             // The invoke result is a returned object, so a value-type T arrives boxed and is
             // unboxed; a reference-type T is the object itself.
-            return IL2CPP.PointerToValueGeneric<T>(intPtr, false, true);
+            return IL2CPP.PointerToValueGeneric<T>(result, false, true);
         }
 
         /// <summary>
@@ -132,10 +115,9 @@ namespace Apex.DataStructures
         /// </summary>
         unsafe public void Resize()
         {
-            IntPtr intPtr = IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-            IntPtr* intPtr2 = default;
-            intPtr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Resize_Public_Void_0, intPtr, (void**)intPtr2, out var obj);
-            Il2CppException.RaiseExceptionIfNecessary(obj);
+            IntPtr self = IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+            IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Resize_Public_Void_0, self, null, out var exception);
+            Il2CppException.RaiseExceptionIfNecessary(exception);
         }
 
         /// <summary>
@@ -145,11 +127,10 @@ namespace Apex.DataStructures
         /// </summary>
         unsafe public T RemoveInternal()
         {
-            IntPtr intPtr = IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-            IntPtr* intPtr2 = default;
-            intPtr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_RemoveInternal_Protected_T_0, intPtr, (void**)intPtr2, out var obj);
-            Il2CppException.RaiseExceptionIfNecessary(obj);
-            return IL2CPP.PointerToValueGeneric<T>(intPtr, false, true);
+            IntPtr self = IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+            IntPtr result = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_RemoveInternal_Protected_T_0, self, null, out var exception);
+            Il2CppException.RaiseExceptionIfNecessary(exception);
+            return IL2CPP.PointerToValueGeneric<T>(result, false, true);
         }
 
         static BinaryHeapBase()
