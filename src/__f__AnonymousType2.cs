@@ -117,24 +117,17 @@ public sealed class __f__AnonymousType2<T0, T1> : Il2CppSystem.Object
 		}
 	}
 
-	// Note: this field is marked as static.
 	private static readonly IntPtr NativeMethodInfoPtr_get_t_Public_get_T0_0;
 
-	// Note: this field is marked as static.
 	private static readonly IntPtr NativeFieldInfoPtr__t_i__Field;
 
-	// Note: this field is marked as static.
 	private static readonly IntPtr NativeFieldInfoPtr__f_i__Field;
 
-	// Note: this field is marked as static.
 	private static readonly IntPtr NativeMethodInfoPtr_get_f_Public_get_T1_0;
 
-	// Note: this field is marked as static.
 	private static readonly IntPtr NativeMethodInfoPtr_Equals_Public_Virtual_Boolean_Object_0;
 
-	// Note: this field is marked as static.
 	private static readonly IntPtr NativeMethodInfoPtr_GetHashCode_Public_Virtual_Int32_0;
 
-	// Note: this field is marked as static.
 	private static readonly IntPtr NativeMethodInfoPtr_ToString_Public_Virtual_String_0;
 }

@@ -39,10 +39,8 @@ namespace Apex
 		{
 		}
 
-		// Note: this field is marked as static.
 		private static readonly IntPtr NativeMethodInfoPtr_Apply_Public_Abstract_Virtual_New_GameObject_Boolean_0;
 
-		// Note: this field is marked as static.
 		private static readonly IntPtr NativeMethodInfoPtr__ctor_Protected_Void_0;
 	}
 }
