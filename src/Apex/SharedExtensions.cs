@@ -94,7 +94,7 @@ namespace Apex
             IntPtr* ptr = stackalloc IntPtr[2];
             *ptr = IL2CPP.Il2CppObjectBaseToPtr(list);
             ptr[1] = IL2CPP.Il2CppObjectBaseToPtr(action);
-            IntPtr value = IL2CPP.il2cpp_runtime_invoke(MethodInfoStoreGeneric_Apply_Public_Static_Void_IEnumerable_1_T_Action_1_T_0<T>.Pointer, IntPtr.Zero, (void**)ptr, out intPtr);
+            IL2CPP.il2cpp_runtime_invoke(MethodInfoStoreGeneric_Apply_Public_Static_Void_IEnumerable_1_T_Action_1_T_0<T>.Pointer, IntPtr.Zero, (void**)ptr, out intPtr);
             // Turns a native exception reported through intPtr into a managed throw; without it a
             // native failure would go unnoticed.
             Il2CppException.RaiseExceptionIfNecessary(intPtr);
@@ -108,7 +108,7 @@ namespace Apex
             // Slot 1 holds the items to add; swapping the slots would hand each argument to the
             // wrong native parameter.
             ptr[1] = IL2CPP.Il2CppObjectBaseToPtr(items);
-            IntPtr value = IL2CPP.il2cpp_runtime_invoke(MethodInfoStoreGeneric_AddRange_Public_Static_Void_ICollection_1_T_IEnumerable_1_T_0<T>.Pointer, IntPtr.Zero, (void**)ptr, out intPtr);
+            IL2CPP.il2cpp_runtime_invoke(MethodInfoStoreGeneric_AddRange_Public_Static_Void_ICollection_1_T_IEnumerable_1_T_0<T>.Pointer, IntPtr.Zero, (void**)ptr, out intPtr);
             Il2CppException.RaiseExceptionIfNecessary(intPtr);
         }
 

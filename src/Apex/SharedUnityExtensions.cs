@@ -69,7 +69,7 @@ namespace Apex
             IntPtr value = IL2CPP.il2cpp_runtime_invoke(MethodInfoStoreGeneric_AddIfMissing_Public_Static_Boolean_GameObject_0<T>.Pointer, IntPtr.Zero, (void**)ptr, out intPtr);
             Il2CppException.RaiseExceptionIfNecessary(intPtr);
             // The native bool comes back boxed, so it is unboxed and read as a bool.
-            return *(bool*)(IntPtr)IL2CPP.il2cpp_object_unbox(value);
+            return *(bool*)IL2CPP.il2cpp_object_unbox(value);
         }
 
         public unsafe static Plane _xzPlane

@@ -25,11 +25,10 @@ namespace Apex.DataStructures {
         public BinaryHeap(nint pointer) : base(pointer) {}
 
         public unsafe T Remove(){
-            Il2CppInterop.Runtime.IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppInterop.Runtime.InteropTypes.Il2CppObjectBase)this);
+            Il2CppInterop.Runtime.IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
             nint ex;
             // Remove takes no arguments, so no argument array is passed.
-            nint* param = null;
-            var result = Il2CppInterop.Runtime.IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Remove_Public_T_0, Il2CppInterop.Runtime.IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppInterop.Runtime.InteropTypes.Il2CppObjectBase)this), (void**)param, out ex);
+            var result = Il2CppInterop.Runtime.IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Remove_Public_T_0, Il2CppInterop.Runtime.IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out ex);
             // Raises any native exception before the result pointer is read.
             Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(ex);
             return Il2CppInterop.Runtime.IL2CPP.PointerToValueGeneric<T>(result, false, true);

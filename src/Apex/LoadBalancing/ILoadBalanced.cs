@@ -22,7 +22,7 @@ namespace Apex.LoadBalancing
                 // Rethrows a native exception before returnValue is unboxed, since no boxed bool
                 // exists then.
                 Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(exc);
-                return *(bool*)(IntPtr)IL2CPP.il2cpp_object_unbox(returnValue);
+                return *(bool*)IL2CPP.il2cpp_object_unbox(returnValue);
             }
         }
 
