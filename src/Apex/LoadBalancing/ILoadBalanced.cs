@@ -15,10 +15,9 @@ namespace Apex.LoadBalancing
             {
                 IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
                 IntPtr exc = default;
-                IntPtr* parms = default;
                 // get_repeat is abstract, so the override is resolved on the object's runtime
                 // class; it takes no arguments, so the parameter array stays null.
-                IntPtr returnValue = IL2CPP.il2cpp_runtime_invoke(IL2CPP.il2cpp_object_get_virtual_method(IL2CPP.Il2CppObjectBaseToPtr(this), ILoadBalanced.NativeMethodInfoPtr_get_repeat_Public_Abstract_Virtual_New_Boolean_0), IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)parms, out exc);
+                IntPtr returnValue = IL2CPP.il2cpp_runtime_invoke(IL2CPP.il2cpp_object_get_virtual_method(IL2CPP.Il2CppObjectBaseToPtr(this), ILoadBalanced.NativeMethodInfoPtr_get_repeat_Public_Abstract_Virtual_New_Boolean_0), IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out exc);
                 // Rethrows a native exception before returnValue is unboxed, since no boxed bool
                 // exists then.
                 Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(exc);
